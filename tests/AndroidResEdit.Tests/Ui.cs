@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace AndroidResEdit.Tests
+{
+    // Drives the forms on one STA thread and answers their dialogs the way a user would:
+    // a message box gets the button named by the next answer, a file dialog or input box gets the
+    // next answer typed in and accepted. A dialog with no answer left gets OK, or is cancelled.
+    static class Ui
+    {
+        public static readonly List<string> Said = new List<string>();
+        static readonly Queue<string> answers = new Queue<string>();
+
+        public static void Run(Action body)
+        {
+            Said.Clear();
+            answers.Clear();
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) => AnswerDialog();
+                timer.Start();
+                try { body(); }
+                catch (Exception x) { error = x; }
+                finally
+                {
+                    timer.Dispose();
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(120000), "the forms did not finish");
+            if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        public static void Answer(params string[] texts)
+        {
+            foreach (string text in texts) answers.Enqueue(text);
+        }
+
+        // Processes messages until the condition holds or 30 seconds pass.
+        public static bool WaitFor(Func<bool> condition)
+        {
+            var clock = Stopwatch.StartNew();
+            while (!condition() && clock.Elapsed.TotalSeconds < 30)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return condition();
+        }
+
+        static void AnswerDialog()
+        {
+            Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+            if (dialog == null) return;
+            string answer = answers.Count > 0 ? answers.Dequeue() : null;
+            FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+            Said.Add(text != null ? (string)text.GetValue(dialog) : string.Join("\n", Controls(dialog).Select(c => c.Text)));
+            List<Button> buttons = Controls(dialog).OfType<Button>().ToList();
+            Button button = buttons.FirstOrDefault(b => b.Text.Replace("&", "") == answer);
+            Control box = Controls(dialog).FirstOrDefault(c => c is TextBox || (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown));
+            if (button == null && answer != null && box != null)
+            {
+                box.Text = answer;
+                button = (Button)dialog.AcceptButton;
+            }
+            if (button == null && text != null) button = buttons[0];
+            if (button != null) button.PerformClick();
+            else dialog.DialogResult = DialogResult.Cancel;
+        }
+
+        static IEnumerable<Control> Controls(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in Controls(c)) yield return d;
+            }
+        }
+
+        public static T Find<T>(Control form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        // Clicks the menu item with this text in the main menu or the list's context menu.
+        public static void Click(FormAndroidResEdit form, string text)
+        {
+            var menus = new ToolStrip[] { form.MainMenuStrip, Find<ListView>(form, "listView1").ContextMenuStrip };
+            Items(menus.SelectMany(m => m.Items.Cast<ToolStripItem>())).First(i => i.Text == text).PerformClick();
+        }
+
+        static IEnumerable<ToolStripItem> Items(IEnumerable<ToolStripItem> items)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                yield return item;
+                var menu = item as ToolStripMenuItem;
+                if (menu != null)
+                    foreach (ToolStripItem sub in Items(menu.DropDownItems.Cast<ToolStripItem>())) yield return sub;
+            }
+        }
+    }
+}
