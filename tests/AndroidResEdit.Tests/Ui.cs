@@ -12,9 +12,10 @@ using Xunit;
 
 namespace AndroidResEdit.Tests
 {
-    // Drives the forms on one STA thread and answers their dialogs the way a user would:
-    // a message box gets the button named by the next answer, a file dialog or input box gets the
-    // next answer typed in and accepted. A dialog with no answer left gets OK, or is cancelled.
+    // Drives the forms on one STA thread and answers their dialogs the way a user would: the
+    // button named by the next answer is clicked, or else the answer is typed into the dialog's
+    // box and accepted. A message box with no answer left gets its first button, another dialog
+    // is cancelled. Said keeps what the dialogs without a box showed.
     static class Ui
     {
         public static readonly List<string> Said = new List<string>();
@@ -67,10 +68,10 @@ namespace AndroidResEdit.Tests
             if (dialog == null) return;
             string answer = answers.Count > 0 ? answers.Dequeue() : null;
             FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-            Said.Add(text != null ? (string)text.GetValue(dialog) : string.Join("\n", Controls(dialog).Select(c => c.Text)));
             List<Button> buttons = Controls(dialog).OfType<Button>().ToList();
             Button button = buttons.FirstOrDefault(b => b.Text.Replace("&", "") == answer);
             Control box = Controls(dialog).FirstOrDefault(c => c is TextBox || (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown));
+            if (box == null) Said.Add(text != null ? (string)text.GetValue(dialog) : string.Join("\n", Controls(dialog).Select(c => c.Text)));
             if (button == null && answer != null && box != null)
             {
                 box.Text = answer;
@@ -100,6 +101,12 @@ namespace AndroidResEdit.Tests
         {
             var menus = new ToolStrip[] { form.MainMenuStrip, Find<ListView>(form, "listView1").ContextMenuStrip };
             Items(menus.SelectMany(m => m.Items.Cast<ToolStripItem>())).First(i => i.Text == text).PerformClick();
+        }
+
+        // Raises a control's event the way Windows Forms does, through its On... method.
+        public static void Raise(Control control, string method, EventArgs args)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { args.GetType() }, null).Invoke(control, new object[] { args });
         }
 
         static IEnumerable<ToolStripItem> Items(IEnumerable<ToolStripItem> items)

@@ -91,7 +91,7 @@ namespace AndroidResEdit
                             }
 
                             byte[] TmpArray;
-                            if (End > 2)
+                            if (End >= 2)
                             {
                                 TmpArray = new byte[End - 2];
                             }
