@@ -284,6 +284,7 @@ namespace AndroidResEdit
                 WebResponse webResponse = webRequest.GetResponse();
                 StreamReader oRead = new StreamReader(webResponse.GetResponseStream(), Encoding.Default);
                 string result = oRead.ReadToEnd();
+                webResponse.Close();
                 int num = result.IndexOf("<input type=hidden name=gtrans value=\"");
                 int num2 = result.IndexOf("\"><div id=sug_exp>", num + 0x26);
                 sException = "";
