@@ -31,7 +31,7 @@ namespace AndroidResEdit
                     string path = FormAndroidResEdit.AutoUpDataInfo[i];
                     int pos = path.LastIndexOf("/");
                     filename = path.Substring(pos + 1, path.Length - pos - 1);
-                    string fullname = Application.StartupPath + "\\" + filename;
+                    string fullname = Path.Combine(Application.StartupPath, filename);
                     Stream InStream = client.OpenRead(path);
                     totalbytes = Convert.ToInt64(client.ResponseHeaders["Content-Length"]);
                     pro文件进度条.Value = 0;
@@ -57,12 +57,14 @@ namespace AndroidResEdit
                 MessageBox.Show("更新完成！感谢您使用汉化浪子作品！", "更新提示：", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 p.StartInfo.FileName = Application.StartupPath + "\\" + filename;
                 p.Start();
+                Invoke(new MethodInvoker(Application.Exit));
                 Application.Exit();
             }
             catch (WebException ex)
             {
                 Console.WriteLine(ex.ToString());
                 MessageBox.Show("更新错误!", "错误提示：", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                Invoke(new MethodInvoker(Application.Exit));
                 Application.Exit();
             }
         }
