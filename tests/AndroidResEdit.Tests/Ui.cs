@@ -1,8 +1,7 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
-using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
@@ -12,36 +11,40 @@ using Xunit;
 
 namespace AndroidResEdit.Tests
 {
-    // Drives the forms on one STA thread and answers their dialogs the way a user would: the
+    // Drives the forms on one STA thread, while another thread answers their dialogs (on the
+    // dialog's own thread) the way a user would: the
     // button named by the next answer is clicked, or else the answer is typed into the dialog's
     // box and accepted. A message box with no answer left gets its first button, another dialog
-    // is cancelled. Said keeps what the dialogs without a box showed.
+    // waits for one. Said keeps what the dialogs without a box showed.
     static class Ui
     {
         public static readonly List<string> Said = new List<string>();
-        static readonly Queue<string> answers = new Queue<string>();
+        static readonly ConcurrentQueue<string> answers = new ConcurrentQueue<string>();
 
         public static void Run(Action body)
         {
             Said.Clear();
-            answers.Clear();
+            while (answers.TryDequeue(out string left)) { }
             Exception error = null;
             var thread = new Thread(() =>
             {
-                var timer = new System.Windows.Forms.Timer { Interval = 100 };
-                timer.Tick += (s, e) => AnswerDialog();
-                timer.Start();
                 try { body(); }
                 catch (Exception x) { error = x; }
                 finally
                 {
-                    timer.Dispose();
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
                 }
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            Assert.True(thread.Join(120000), "the forms did not finish");
+            var clock = Stopwatch.StartNew();
+            while (!thread.Join(100))
+            {
+                Assert.True(clock.Elapsed.TotalMinutes < 2, "the forms did not finish");
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                try { dialog?.Invoke(new MethodInvoker(() => AnswerDialog(dialog))); }
+                catch (Exception) { }  // closed meanwhile
+            }
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
 
@@ -62,12 +65,11 @@ namespace AndroidResEdit.Tests
             return condition();
         }
 
-        static void AnswerDialog()
+        static void AnswerDialog(Form dialog)
         {
-            Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-            if (dialog == null) return;
-            string answer = answers.Count > 0 ? answers.Dequeue() : null;
             FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+            if (!dialog.Visible || (answers.IsEmpty && text == null)) return;
+            answers.TryDequeue(out string answer);
             List<Button> buttons = Controls(dialog).OfType<Button>().ToList();
             Button button = buttons.FirstOrDefault(b => b.Text.Replace("&", "") == answer);
             Control box = Controls(dialog).FirstOrDefault(c => c is TextBox || (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown));
@@ -78,8 +80,7 @@ namespace AndroidResEdit.Tests
                 button = (Button)dialog.AcceptButton;
             }
             if (button == null && text != null) button = buttons[0];
-            if (button != null) button.PerformClick();
-            else dialog.DialogResult = DialogResult.Cancel;
+            button.PerformClick();
         }
 
         static IEnumerable<Control> Controls(Control parent)

@@ -1,0 +1,137 @@
+using System.CodeDom.Compiler;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.CSharp;
+using Xunit;
+
+namespace AndroidResEdit.Tests
+{
+    [Collection("forms")]
+    public class WebTests
+    {
+        readonly Web web;
+
+        public WebTests(Web web)
+        {
+            this.web = web;
+        }
+
+        static FormAndroidResEdit Open(params string[] strings)
+        {
+            string arsc = Android.Arsc(strings);
+            var form = new FormAndroidResEdit();
+            form.Show();
+            Ui.Answer(arsc);
+            Ui.Click(form, "打开文件(&F)");
+            return form;
+        }
+
+        [Fact]
+        public void GoogleTranslateFillsTheSelectedRow()
+        {
+            Ui.Run(() =>
+            {
+                var form = Open("Open file", "Save");
+                ListView list = Ui.Find<ListView>(form, "listView1");
+                Ui.Click(form, "Google 翻译");
+                list.Items[0].Selected = true;
+                Ui.Click(form, "Google 翻译");
+                Assert.Equal("打开文件", list.Items[0].SubItems[1].Text);
+                Assert.Equal(new[] { "None word!" }, Ui.Said);
+            });
+        }
+
+        [Fact]
+        public void GoogleTranslateSaysSoWhenTheSiteCannotBeReached()
+        {
+            web.Dispose();
+            try
+            {
+                Ui.Run(() =>
+                {
+                    var form = Open("Save");
+                    ListView list = Ui.Find<ListView>(form, "listView1");
+                    list.Items[0].Selected = true;
+                    Ui.Click(form, "Google 翻译");
+                    Assert.Equal("", list.Items[0].SubItems[1].Text);
+                    Assert.Equal(new[] { "google translation error" }, Ui.Said);
+                });
+            }
+            finally
+            {
+                web.Start();
+            }
+        }
+
+        [Fact]
+        public void AutoTranslationFillsTheEmptyRowsThatStartWithACapital()
+        {
+            Ui.Run(() =>
+            {
+                var empty = new FormAndroidResEdit();
+                empty.Show();
+                Ui.Click(empty, "开始汉化");
+                Assert.True(Ui.WaitFor(() => Ui.Said.Count == 1));
+                Assert.Equal("无资源可以汉化!", Ui.Said[0]);
+
+                var form = Open("Open file", "hello world", "Other ...", "No options", "Save", "Hello world");
+                ListView list = Ui.Find<ListView>(form, "listView1");
+                list.Items[4].SubItems[1].Text = "存";
+                Ui.Click(form, "开始汉化");
+                var thread = (Thread)typeof(FormAndroidResEdit).GetField("thr", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+                Assert.True(Ui.WaitFor(() => !thread.IsAlive));
+                Assert.Equal(new[] { "打开文件", "", "", "", "存", "你好，世界" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+            });
+        }
+
+        // Offers version 1.3 on the update site with these files, opens the main window, and gives what the updater said.
+        string[] Update(params string[] files)
+        {
+            string site = Path.Combine(web.Root, "download.example", "July", "tools", "AndroidResEdit", "Program");
+            Directory.CreateDirectory(site);
+            File.WriteAllLines(Path.Combine(site, "AutoUpData_01.txt"), new[] { "1.3", "新版本|第二行", "http://blog.example/林海" }
+                .Concat(files.Select(f => "http://download.example/July/tools/AndroidResEdit/Program/" + Path.GetFileName(f))));
+            foreach (string f in files.Where(File.Exists)) File.Copy(f, Path.Combine(site, Path.GetFileName(f)), true);
+            try
+            {
+                Ui.Run(() => new FormAndroidResEdit().Show());
+                return Ui.Said.ToArray();
+            }
+            finally
+            {
+                File.Delete(Path.Combine(site, "AutoUpData_01.txt"));
+            }
+        }
+
+        [Fact]
+        public void LoadDownloadsANewerVersionAndStartsItsLastFile()
+        {
+            string dir = Android.NewFolder();
+            string started = Path.Combine(dir, "started");
+            string notes = Path.Combine(dir, "notes.txt");
+            File.WriteAllText(notes, "新版本");
+            var probe = new CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters { GenerateExecutable = true, OutputAssembly = Path.Combine(dir, "Probe.exe") },
+                "class Probe { static void Main() { System.IO.File.WriteAllText(@\"" + started + "\", \"started\"); } }");
+            Assert.Empty(probe.Errors);
+            try
+            {
+                Assert.Equal(new[] { "更新完成！感谢您使用汉化浪子作品！" }, Update(notes, probe.PathToAssembly));
+                Assert.Equal("新版本", File.ReadAllText(Path.Combine(Application.StartupPath, "notes.txt")));
+                Assert.True(Ui.WaitFor(() => File.Exists(started)));
+            }
+            finally
+            {
+                File.Delete(Path.Combine(Application.StartupPath, "notes.txt"));
+                File.Delete(Path.Combine(Application.StartupPath, "Probe.exe"));
+            }
+        }
+
+        [Fact]
+        public void UpdateSaysSoWhenAFileCannotBeDownloaded()
+        {
+            Assert.Equal(new[] { "更新错误!" }, Update("missing.exe"));
+        }
+    }
+}
