@@ -10,15 +10,6 @@ namespace AndroidResEdit.Tests
     [Collection("forms")]
     public class ArscTests
     {
-        static FormAndroidResEdit Open(string arsc)
-        {
-            var form = new FormAndroidResEdit();
-            form.Show();
-            Ui.Answer(arsc);
-            Ui.Click(form, "打开文件(&F)");
-            return form;
-        }
-
         static ListView List(Form form)
         {
             return Ui.Find<ListView>(form, "listView1");
@@ -36,7 +27,7 @@ namespace AndroidResEdit.Tests
             byte[] bytes = File.ReadAllBytes(arsc);
             Ui.Run(() =>
             {
-                var form = Open(arsc);
+                var form = Ui.Open(arsc);
                 Assert.Equal(arsc, form.Text);
                 string[][] rows = Rows(form);
                 Assert.Equal(new[] { "Open file", "Save", "Hello world" }, rows.Select(r => r[0]));
@@ -58,7 +49,7 @@ namespace AndroidResEdit.Tests
             File.WriteAllBytes(bad, new byte[200]);
             Ui.Run(() =>
             {
-                var form = Open(apk);
+                var form = Ui.Open(apk);
                 Ui.Answer(bad);
                 Ui.Click(form, "打开文件(&F)");
                 Assert.Equal(new[] { "此版本不支持直接打开 apk 文件!", "读取资源文件错误，或者资源文件没有可汉化资源！" }, Ui.Said);
@@ -90,7 +81,7 @@ namespace AndroidResEdit.Tests
             string arsc = Android.Arsc("Open file", "Save");
             Ui.Run(() =>
             {
-                var form = Open(arsc);
+                var form = Ui.Open(arsc);
                 ListView list = List(form);
                 list.Items[1].Selected = true;
                 Assert.Equal("Save", Ui.Find<TextBox>(form, "txt英文资源").Text);
@@ -125,7 +116,7 @@ namespace AndroidResEdit.Tests
                 Ui.Click(empty, "导入字典(&R)");
                 Assert.Equal(new[] { "无资源可以导出！", "请选择要汉化的文件！" }, Ui.Said);
 
-                var form = Open(arsc);
+                var form = Ui.Open(arsc);
                 List(form).Items[2].SubItems[1].Text = "保存";
                 Ui.Answer(Path.Combine(dir, "all.txt"), "OK");
                 Ui.Click(form, "全部英文词条(&A)");
@@ -152,7 +143,7 @@ namespace AndroidResEdit.Tests
                 Ui.Click(empty, "保存文件(&S)");
                 Assert.Equal(new[] { "无资源可以保存！" }, Ui.Said);
 
-                var form = Open(arsc);
+                var form = Ui.Open(arsc);
                 ListView list = List(form);
                 list.Items[0].SubItems[1].Text = "打开文件";
                 list.Items[1].SubItems[1].Text = "保存文件保存";
@@ -180,7 +171,7 @@ namespace AndroidResEdit.Tests
                 Assert.True(empty.IsDisposed);
                 Assert.Empty(Ui.Said);
 
-                var form = Open(arsc);
+                var form = Ui.Open(arsc);
                 Ui.Answer("No");
                 Ui.Click(form, "退出软件(&E)");
                 Assert.False(form.IsDisposed);

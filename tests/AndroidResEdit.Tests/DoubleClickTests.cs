@@ -14,10 +14,7 @@ namespace AndroidResEdit.Tests
             string arsc = Android.Arsc("Open file", "Save");
             Ui.Run(() =>
             {
-                var form = new FormAndroidResEdit();
-                form.Show();
-                Ui.Answer(arsc);
-                Ui.Click(form, "打开文件(&F)");
+                var form = Ui.Open(arsc);
                 ListView list = Ui.Find<ListView>(form, "listView1");
                 list.Items[0].Selected = true;
                 Ui.Answer("打开文件");

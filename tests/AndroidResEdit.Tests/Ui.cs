@@ -11,11 +11,11 @@ using Xunit;
 
 namespace AndroidResEdit.Tests
 {
-    // Drives the forms on one STA thread, while another thread answers their dialogs (on the
-    // dialog's own thread) the way a user would: the
-    // button named by the next answer is clicked, or else the answer is typed into the dialog's
-    // box and accepted. A message box with no answer left gets its first button, another dialog
-    // waits for one. Said keeps what the dialogs without a box showed.
+    // Drives the forms on one STA thread while the test's thread answers their dialogs, on each
+    // dialog's own thread, the way a user would: the button named by the next answer is clicked,
+    // or else the answer is typed into the dialog's box and accepted. A message box with no answer
+    // left gets its first button; another dialog waits for one. Said keeps what the dialogs
+    // without a box showed.
     static class Ui
     {
         public static readonly List<string> Said = new List<string>();
@@ -95,6 +95,16 @@ namespace AndroidResEdit.Tests
         public static T Find<T>(Control form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true)[0];
+        }
+
+        // Creates and shows the main window as Main does, then opens this file with 文件 → 打开文件.
+        public static FormAndroidResEdit Open(string arsc)
+        {
+            var form = new FormAndroidResEdit();
+            form.Show();
+            Answer(arsc);
+            Click(form, "打开文件(&F)");
+            return form;
         }
 
         // Clicks the menu item with this text in the main menu or the list's context menu.

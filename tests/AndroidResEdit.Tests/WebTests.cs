@@ -18,22 +18,12 @@ namespace AndroidResEdit.Tests
             this.web = web;
         }
 
-        static FormAndroidResEdit Open(params string[] strings)
-        {
-            string arsc = Android.Arsc(strings);
-            var form = new FormAndroidResEdit();
-            form.Show();
-            Ui.Answer(arsc);
-            Ui.Click(form, "打开文件(&F)");
-            return form;
-        }
-
         [Fact]
         public void GoogleTranslateFillsTheSelectedRow()
         {
             Ui.Run(() =>
             {
-                var form = Open("Open file", "Save");
+                var form = Ui.Open(Android.Arsc("Open file", "Save"));
                 ListView list = Ui.Find<ListView>(form, "listView1");
                 Ui.Click(form, "Google 翻译");
                 list.Items[0].Selected = true;
@@ -51,7 +41,7 @@ namespace AndroidResEdit.Tests
             {
                 Ui.Run(() =>
                 {
-                    var form = Open("Save");
+                    var form = Ui.Open(Android.Arsc("Save"));
                     ListView list = Ui.Find<ListView>(form, "listView1");
                     list.Items[0].Selected = true;
                     Ui.Click(form, "Google 翻译");
@@ -76,7 +66,7 @@ namespace AndroidResEdit.Tests
                 Assert.True(Ui.WaitFor(() => Ui.Said.Count == 1));
                 Assert.Equal("无资源可以汉化!", Ui.Said[0]);
 
-                var form = Open("Open file", "hello world", "Other ...", "No options", "Save", "Hello world");
+                var form = Ui.Open(Android.Arsc("Open file", "hello world", "Other ...", "No options", "Save", "Hello world"));
                 ListView list = Ui.Find<ListView>(form, "listView1");
                 list.Items[4].SubItems[1].Text = "存";
                 Ui.Click(form, "开始汉化");
