@@ -13,11 +13,14 @@ if [ -n "$missing" ]; then
 fi
 export PATH="$PWD/stubs:$PATH"
 pids=""
-trap 'kill $pids 2>/dev/null || true' EXIT
+trap 'kill $pids 2>/dev/null; wait' EXIT
 if [ -z "$DISPLAY" ]; then
-    Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 &
-    pids="$pids $!"
-    export DISPLAY=:99
+    number=$(mktemp)
+    Xvfb -displayfd 3 -screen 0 1280x1024x24 3>"$number" 2>/dev/null &
+    pids="$!"
+    while [ ! -s "$number" ]; do sleep 0.1; done
+    export DISPLAY=":$(cat "$number")"
+    rm "$number"
 fi
 case "$1" in
 test)
