@@ -18,7 +18,7 @@ namespace AndroidResEdit.Tests
                 Assert.Equal("AndroidResEdit 1.2 By linhai", form.Text);
                 Assert.Equal(new[] { "文件(&F)", "签名(&S)", "帮助(&H)", "关于(&A)" }, form.MainMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text));
                 Assert.Empty(Ui.Said);
-                Assert.Equal(1, Application.OpenForms.Count);
+                Assert.Single(Application.OpenForms.Cast<Form>());
                 form.Close();
                 Assert.True(form.IsDisposed);
             });

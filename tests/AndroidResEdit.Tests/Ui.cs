@@ -53,11 +53,11 @@ namespace AndroidResEdit.Tests
             foreach (string text in texts) answers.Enqueue(text);
         }
 
-        // Processes messages until the condition holds or 30 seconds pass.
-        public static bool WaitFor(Func<bool> condition)
+        // Processes messages until the condition holds or the seconds pass.
+        public static bool WaitFor(Func<bool> condition, int seconds = 30)
         {
             var clock = Stopwatch.StartNew();
-            while (!condition() && clock.Elapsed.TotalSeconds < 30)
+            while (!condition() && clock.Elapsed.TotalSeconds < seconds)
             {
                 Application.DoEvents();
                 Thread.Sleep(20);

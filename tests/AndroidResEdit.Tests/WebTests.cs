@@ -1,6 +1,9 @@
 using System.CodeDom.Compiler;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.CSharp;
@@ -70,10 +73,37 @@ namespace AndroidResEdit.Tests
                 ListView list = Ui.Find<ListView>(form, "listView1");
                 list.Items[4].SubItems[1].Text = "存";
                 Ui.Click(form, "开始汉化");
-                var thread = (Thread)typeof(FormAndroidResEdit).GetField("thr", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+                var thread = (Thread)typeof(FormAndroidResEdit).GetField("thr", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
                 Assert.True(Ui.WaitFor(() => !thread.IsAlive));
                 Assert.Equal(new[] { "打开文件", "", "", "", "存", "你好，世界" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
             });
+        }
+
+        [Fact]
+        public void StopEndsTheAutoTranslation()
+        {
+            var silent = new TcpListener(IPAddress.Loopback, 0);
+            try
+            {
+                Ui.Run(() =>
+                {
+                    var form = Ui.Open(Android.Arsc("Open file", "Save"));
+                    web.Dispose();
+                    silent = new TcpListener(IPAddress.Loopback, web.Port);
+                    silent.Start();
+                    Ui.Click(form, "开始汉化");
+                    var thread = (Thread)typeof(FormAndroidResEdit).GetField("thr", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    Assert.False(Ui.WaitFor(() => !thread.IsAlive, 2));
+                    Ui.Click(form, "停止汉化");
+                    Assert.True(Ui.WaitFor(() => !thread.IsAlive));
+                    Assert.All(Ui.Find<ListView>(form, "listView1").Items.Cast<ListViewItem>(), i => Assert.Equal("", i.SubItems[1].Text));
+                });
+            }
+            finally
+            {
+                silent.Stop();
+                web.Start();
+            }
         }
 
         // Offers version 1.3 on the update site with these files, opens the main window, and gives what the updater said.
