@@ -37,7 +37,7 @@ namespace AndroidResEdit.Tests
             return arsc;
         }
 
-        public static string Run(string program, string arguments, string dir = null)
+        public static void Run(string program, string arguments, string dir = null)
         {
             var start = new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, WorkingDirectory = dir ?? "" };
             using (Process p = Process.Start(start))
@@ -45,7 +45,6 @@ namespace AndroidResEdit.Tests
                 string output = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
                 p.WaitForExit();
                 Assert.True(p.ExitCode == 0, program + ": " + output);
-                return output;
             }
         }
     }

@@ -10,14 +10,9 @@ namespace AndroidResEdit.Tests
     [Collection("forms")]
     public class ArscTests
     {
-        static ListView List(Form form)
-        {
-            return Ui.Find<ListView>(form, "listView1");
-        }
-
         static string[][] Rows(Form form)
         {
-            return List(form).Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray();
+            return Ui.List(form).Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray();
         }
 
         [Fact]
@@ -67,9 +62,9 @@ namespace AndroidResEdit.Tests
                 form.Show();
                 var data = new DataObject(DataFormats.FileDrop, new[] { arsc });
                 var drag = new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
-                Ui.Raise(List(form), "OnDragEnter", drag);
+                Ui.Raise(Ui.List(form), "OnDragEnter", drag);
                 Assert.Equal(DragDropEffects.Link, drag.Effect);
-                Ui.Raise(List(form), "OnDragDrop", drag);
+                Ui.Raise(Ui.List(form), "OnDragDrop", drag);
                 Assert.Equal(arsc, form.Text);
                 Assert.Equal(new[] { "Open file", "Save" }, Rows(form).Select(r => r[0]));
             });
@@ -82,7 +77,7 @@ namespace AndroidResEdit.Tests
             Ui.Run(() =>
             {
                 var form = Ui.Open(arsc);
-                ListView list = List(form);
+                ListView list = Ui.List(form);
                 list.Items[1].Selected = true;
                 Assert.Equal("Save", Ui.Find<TextBox>(form, "txt英文资源").Text);
                 Ui.Find<TextBox>(form, "txt中文资源").Text = "保存";
@@ -117,7 +112,7 @@ namespace AndroidResEdit.Tests
                 Assert.Equal(new[] { "无资源可以导出！", "请选择要汉化的文件！" }, Ui.Said);
 
                 var form = Ui.Open(arsc);
-                List(form).Items[2].SubItems[1].Text = "保存";
+                Ui.List(form).Items[2].SubItems[1].Text = "保存";
                 Ui.Answer(Path.Combine(dir, "all.txt"), "OK");
                 Ui.Click(form, "全部英文词条(&A)");
                 Ui.Answer(Path.Combine(dir, "upper.txt"), "OK");
@@ -144,7 +139,7 @@ namespace AndroidResEdit.Tests
                 Assert.Equal(new[] { "无资源可以保存！" }, Ui.Said);
 
                 var form = Ui.Open(arsc);
-                ListView list = List(form);
+                ListView list = Ui.List(form);
                 list.Items[0].SubItems[1].Text = "打开文件";
                 list.Items[1].SubItems[1].Text = "保存文件保存";
                 list.Items[2].SubItems[1].Text = "你好\\n世界";

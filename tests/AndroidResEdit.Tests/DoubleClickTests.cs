@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -15,7 +14,7 @@ namespace AndroidResEdit.Tests
             Ui.Run(() =>
             {
                 var form = Ui.Open(arsc);
-                ListView list = Ui.Find<ListView>(form, "listView1");
+                ListView list = Ui.List(form);
                 list.Items[0].Selected = true;
                 Ui.Answer("打开文件");
                 Ui.Raise(list, "OnDoubleClick", EventArgs.Empty);

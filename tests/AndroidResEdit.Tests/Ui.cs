@@ -97,6 +97,12 @@ namespace AndroidResEdit.Tests
             return (T)form.Controls.Find(name, true)[0];
         }
 
+        // The main window's list of strings.
+        public static ListView List(Form form)
+        {
+            return Find<ListView>(form, "listView1");
+        }
+
         // Creates and shows the main window as Main does, then opens this file with 文件 → 打开文件.
         public static FormAndroidResEdit Open(string arsc)
         {
@@ -110,7 +116,7 @@ namespace AndroidResEdit.Tests
         // Clicks the menu item with this text in the main menu or the list's context menu.
         public static void Click(FormAndroidResEdit form, string text)
         {
-            var menus = new ToolStrip[] { form.MainMenuStrip, Find<ListView>(form, "listView1").ContextMenuStrip };
+            var menus = new ToolStrip[] { form.MainMenuStrip, List(form).ContextMenuStrip };
             Items(menus.SelectMany(m => m.Items.Cast<ToolStripItem>())).First(i => i.Text == text).PerformClick();
         }
 

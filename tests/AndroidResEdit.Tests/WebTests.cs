@@ -21,13 +21,19 @@ namespace AndroidResEdit.Tests
             this.web = web;
         }
 
+        // The thread that 开始汉化 started.
+        static Thread Translating(FormAndroidResEdit form)
+        {
+            return (Thread)typeof(FormAndroidResEdit).GetField("thr", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
         [Fact]
         public void GoogleTranslateFillsTheSelectedRow()
         {
             Ui.Run(() =>
             {
                 var form = Ui.Open(Android.Arsc("Open file", "Save"));
-                ListView list = Ui.Find<ListView>(form, "listView1");
+                ListView list = Ui.List(form);
                 Ui.Click(form, "Google 翻译");
                 list.Items[0].Selected = true;
                 Ui.Click(form, "Google 翻译");
@@ -45,7 +51,7 @@ namespace AndroidResEdit.Tests
                 Ui.Run(() =>
                 {
                     var form = Ui.Open(Android.Arsc("Save"));
-                    ListView list = Ui.Find<ListView>(form, "listView1");
+                    ListView list = Ui.List(form);
                     list.Items[0].Selected = true;
                     Ui.Click(form, "Google 翻译");
                     Assert.Equal("", list.Items[0].SubItems[1].Text);
@@ -70,10 +76,10 @@ namespace AndroidResEdit.Tests
                 Assert.Equal("无资源可以汉化!", Ui.Said[0]);
 
                 var form = Ui.Open(Android.Arsc("Open file", "hello world", "Other ...", "No options", "Save", "Hello world"));
-                ListView list = Ui.Find<ListView>(form, "listView1");
+                ListView list = Ui.List(form);
                 list.Items[4].SubItems[1].Text = "存";
                 Ui.Click(form, "开始汉化");
-                var thread = (Thread)typeof(FormAndroidResEdit).GetField("thr", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                var thread = Translating(form);
                 Assert.True(Ui.WaitFor(() => !thread.IsAlive));
                 Assert.Equal(new[] { "打开文件", "", "", "", "存", "你好，世界" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
             });
@@ -92,11 +98,11 @@ namespace AndroidResEdit.Tests
                     silent = new TcpListener(IPAddress.Loopback, web.Port);
                     silent.Start();
                     Ui.Click(form, "开始汉化");
-                    var thread = (Thread)typeof(FormAndroidResEdit).GetField("thr", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    var thread = Translating(form);
                     Assert.False(Ui.WaitFor(() => !thread.IsAlive, 2));
                     Ui.Click(form, "停止汉化");
                     Assert.True(Ui.WaitFor(() => !thread.IsAlive));
-                    Assert.All(Ui.Find<ListView>(form, "listView1").Items.Cast<ListViewItem>(), i => Assert.Equal("", i.SubItems[1].Text));
+                    Assert.All(Ui.List(form).Items.Cast<ListViewItem>(), i => Assert.Equal("", i.SubItems[1].Text));
                 });
             }
             finally
