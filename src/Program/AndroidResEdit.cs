@@ -144,14 +144,16 @@ namespace AndroidResEdit
             myProcess.StartInfo.CreateNoWindow = true;
 
             myProcess.Start();
+            myProcess.BeginErrorReadLine();
             string strCmd = @tempstr;
             myProcess.StandardInput.WriteLine(strCmd);
-            myProcess.StandardInput.WriteLine("exit");
+            myProcess.StandardInput.WriteLine("exit %errorlevel%");
             strCmd = myProcess.StandardOutput.ReadToEnd();
             myProcess.WaitForExit();
+            int exitCode = myProcess.ExitCode;
             myProcess.Close();
             strCmd.Substring(strCmd.Length - 6, 6).Replace("\r", "").Replace("\n", "");
-            if (strCmd.Substring(strCmd.Length - 6, 6).Replace("\r", "").Replace("\n", "") == "exit")
+            if (exitCode == 0)
             {
                 MessageBox.Show("签名完成！", "Info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -16,6 +17,12 @@ namespace AndroidResEdit.Tests
             string signed = Path.Combine(Path.GetDirectoryName(apk), "signed.apk");
             string plugins = Application.StartupPath + "\\Plugins\\Sign\\";
             string[] files = { "signapk.jar", "testkey.pk8", "testkey.x509.pem" };
+            string bad = Path.Combine(Path.GetDirectoryName(apk), "bad.apk");
+            File.WriteAllText(bad, "not an apk");
+            string java = Path.Combine(Path.GetDirectoryName(apk), "java");
+            File.WriteAllText(java, "#!/bin/sh\nhead -c 1000000 /dev/zero >&2\nexit 1\n");
+            Android.Run("chmod", "+x " + java);
+            string path = Environment.GetEnvironmentVariable("PATH");
             try
             {
                 Ui.Run(() =>
@@ -31,7 +38,16 @@ namespace AndroidResEdit.Tests
                     Ui.Find<Button>(sign, "btn选择文件").PerformClick();
                     Ui.Answer(signed, "OK");
                     now.PerformClick();
-                    Assert.Equal(new[] { "Please select the apk files!", "签名完成！" }, Ui.Said);
+                    Ui.Answer(bad);
+                    Ui.Find<Button>(sign, "btn选择文件").PerformClick();
+                    Ui.Answer(bad + ".signed", "OK");
+                    now.PerformClick();
+                    // a java that fails with a long error trace
+                    Environment.SetEnvironmentVariable("PATH", Path.GetDirectoryName(java) + ":" + path);
+                    Ui.Answer(signed + ".again", "OK");
+                    now.PerformClick();
+                    Environment.SetEnvironmentVariable("PATH", path);
+                    Assert.Equal(new[] { "Please select the apk files!", "签名完成！", "签名错误！", "签名错误！" }, Ui.Said);
                 });
                 using (ZipArchive zip = ZipFile.OpenRead(signed))
                     Assert.Subset(zip.Entries.Select(e => e.FullName).ToHashSet(), new[] { "META-INF/CERT.SF", "META-INF/CERT.RSA" }.ToHashSet());
