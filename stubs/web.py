@@ -4,7 +4,8 @@
 translate.google.cn/translate_t answers a page holding the translation of its text parameter,
 made with the word list words.txt beside this file (the program's dictionary format, UTF-16):
 the whole text where the list has it, otherwise word by word, unknown words left as they are.
-Any other host is served from the files of ROOT/<host>/<path>, with 404 where there is no file.
+Any other host is served from the files of ROOT/<host>/<path>, with 404 where there is no file;
+a file <path>.asis is sent as it is, status line and headers included, and the connection closed.
 
 Usage: web.py PORT [ROOT]   (ROOT defaults to stubs/www; PORT 0 takes a free port)
 It prints "port N" once it listens on 127.0.0.1."""
@@ -40,6 +41,11 @@ class Handler(http.server.BaseHTTPRequestHandler):
         else:
             parts = [urllib.parse.unquote(p) for p in url.path.split('/') if p]
             path = os.path.join(ROOT, host, *parts)
+            if os.path.isfile(path + '.asis'):
+                with open(path + '.asis', 'rb') as f:
+                    self.wfile.write(f.read())
+                self.close_connection = True
+                return
             if not os.path.isfile(path):
                 self.send_error(404)
                 return

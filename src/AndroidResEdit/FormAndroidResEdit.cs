@@ -68,15 +68,17 @@ namespace AndroidResEdit
         private bool StartDownload(string url, string savefilepath)
         {
             bool flag;
+            Stream responseStream = null;
+            FileStream fs = null;
             try
             {
-                Stream responseStream = client.OpenRead(url);
+                responseStream = client.OpenRead(url);
                 totalbytes = Convert.ToInt64(client.ResponseHeaders["Content-Length"]);
-                FileStream fs = new FileStream(savefilepath, FileMode.OpenOrCreate, FileAccess.Write);
+                fs = new FileStream(savefilepath, FileMode.OpenOrCreate, FileAccess.Write);
                 byte[] bytes = new byte[0x3e8];
                 int bytesSize = bytes.Length;
                 long downloadedbytes = 0L;
-                for (int cursize = responseStream.Read(bytes, 0, bytesSize); (downloadedbytes < totalbytes) || (cursize > 0); cursize = responseStream.Read(bytes, 0, bytesSize))
+                for (int cursize = responseStream.Read(bytes, 0, bytesSize); cursize > 0; cursize = responseStream.Read(bytes, 0, bytesSize))
                 {
                     fs.Write(bytes, 0, cursize);
                     downloadedbytes += cursize;
@@ -85,12 +87,23 @@ namespace AndroidResEdit
                 responseStream.Close();
                 AutoUpDataInfo = File.ReadAllLines(savefilepath, Encoding.Default);
                 File.Delete(savefilepath);
-                flag = true;
+                flag = downloadedbytes >= totalbytes;
             }
-            catch (WebException webException)
+            catch (Exception exception)
             {
-                Console.WriteLine(webException.ToString());
+                Console.WriteLine(exception.ToString());
                 flag = false;
+            }
+            finally
+            {
+                if (fs != null)
+                {
+                    fs.Close();
+                }
+                if (responseStream != null)
+                {
+                    responseStream.Close();
+                }
             }
             return flag;
         }

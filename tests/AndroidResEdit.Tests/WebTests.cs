@@ -112,13 +112,15 @@ namespace AndroidResEdit.Tests
             }
         }
 
-        // Offers version 1.3 on the update site with these files, opens the main window, and gives what the updater said.
+        string Site => Path.Combine(web.Root, "download.example", "July", "tools", "AndroidResEdit", "Program");
+
+        // Offers version 1.3 on the update site with these files (NAME.asis answers for NAME), opens the main window, and gives what the updater said.
         string[] Update(params string[] files)
         {
-            string site = Path.Combine(web.Root, "download.example", "July", "tools", "AndroidResEdit", "Program");
+            string site = Site;
             Directory.CreateDirectory(site);
             File.WriteAllLines(Path.Combine(site, "AutoUpData_01.txt"), new[] { "1.3", "新版本|第二行", "http://blog.example/林海" }
-                .Concat(files.Select(f => "http://download.example/July/tools/AndroidResEdit/Program/" + Path.GetFileName(f))));
+                .Concat(files.Select(f => "http://download.example/July/tools/AndroidResEdit/Program/" + Path.GetFileName(f).Replace(".asis", ""))));
             foreach (string f in files.Where(File.Exists)) File.Copy(f, Path.Combine(site, Path.GetFileName(f)), true);
             try
             {
@@ -136,8 +138,8 @@ namespace AndroidResEdit.Tests
         {
             string dir = Android.NewFolder();
             string started = Path.Combine(dir, "started");
-            string notes = Path.Combine(dir, "notes.txt");
-            File.WriteAllText(notes, "新版本");
+            string notes = Path.Combine(dir, "notes.txt.asis");
+            File.WriteAllText(notes, "HTTP/1.0 200 OK\r\n\r\n新版本");  // no Content-Length
             var probe = new CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters { GenerateExecutable = true, OutputAssembly = Path.Combine(dir, "Probe.exe") },
                 "class Probe { static void Main() { System.IO.File.WriteAllText(@\"" + started + "\", \"started\"); } }");
             Assert.Empty(probe.Errors);
@@ -157,7 +159,38 @@ namespace AndroidResEdit.Tests
         [Fact]
         public void UpdateSaysSoWhenAFileCannotBeDownloaded()
         {
-            Assert.Equal(new[] { "更新错误!" }, Update("missing.exe"));
+            string dir = Android.NewFolder();
+            string cut = Path.Combine(dir, "cut.exe.asis");
+            File.WriteAllText(cut, "HTTP/1.1 200 OK\r\nContent-Length: 1000\r\n\r\nMZ");
+            string taken = Path.Combine(dir, "taken.txt");
+            File.WriteAllText(taken, "taken");
+            Directory.CreateDirectory(Path.Combine(Application.StartupPath, "taken.txt"));
+            try
+            {
+                Assert.Equal(new[] { "更新错误!" }, Update("missing.exe"));
+                Assert.Equal(new[] { "更新错误!" }, Update(cut));
+                Assert.Equal(new[] { "更新错误!" }, Update(taken));
+            }
+            finally
+            {
+                Directory.Delete(Path.Combine(Application.StartupPath, "taken.txt"));
+            }
+        }
+
+        [Fact]
+        public void StartGoesOnWhenTheUpdateInfoIsCutShort()
+        {
+            string info = Path.Combine(Site, "AutoUpData_01.txt.asis");
+            Directory.CreateDirectory(Site);
+            File.WriteAllText(info, "HTTP/1.1 200 OK\r\nContent-Length: 1000\r\n\r\n1.3\r\n新版本\r\nhttp://blog.example/林海\r\nhttp://download.example/July/tools/AndroidResEdit/Program/cut");
+            try
+            {
+                Assert.Empty(Update());
+            }
+            finally
+            {
+                File.Delete(info);
+            }
         }
     }
 }

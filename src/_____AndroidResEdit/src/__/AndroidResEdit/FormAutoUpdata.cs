@@ -44,15 +44,19 @@ namespace AndroidResEdit
                     int setp = buffer.Length;
                     long ProgressBarValue = 0;
                     int okbit = InStream.Read(buffer, 0, setp);
-                    while (ProgressBarValue < totalbytes || okbit > 0)
+                    while (okbit > 0)
                     {
                         OutStream.Write(buffer, 0, okbit);
                         ProgressBarValue += okbit;
-                        pro文件进度条.Value = (int)ProgressBarValue;
+                        pro文件进度条.Value = (int)Math.Min(ProgressBarValue, pro文件进度条.Maximum);
                         okbit = InStream.Read(buffer, 0, setp);
                     }
                     OutStream.Close();
                     InStream.Close();
+                    if (ProgressBarValue < totalbytes)
+                    {
+                        throw new WebException("下载不完整： " + filename);
+                    }
                 }
                 MessageBox.Show("更新完成！感谢您使用汉化浪子作品！", "更新提示：", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 p.StartInfo.FileName = Application.StartupPath + "\\" + filename;
@@ -60,7 +64,7 @@ namespace AndroidResEdit
                 Invoke(new MethodInvoker(Application.Exit));
                 Application.Exit();
             }
-            catch (WebException ex)
+            catch (Exception ex)
             {
                 Console.WriteLine(ex.ToString());
                 MessageBox.Show("更新错误!", "错误提示：", MessageBoxButtons.OK, MessageBoxIcon.Error);
