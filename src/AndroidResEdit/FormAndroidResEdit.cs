@@ -331,7 +331,12 @@ namespace AndroidResEdit
                     {
                         if ((this.listView1.Items[i].SubItems[1].Text == "") && (this.listView1.Items[i].SubItems[0].Text != "Other ...") && (this.listView1.Items[i].SubItems[0].Text != "No options"))
                         {
-                            this.listView1.Items[i].SubItems[1].Text = this.GoogleTranslate(this.listView1.Items[i].SubItems[0].Text);
+                            ListViewItem item = this.listView1.Items[i];
+                            string word = this.GoogleTranslate(item.SubItems[0].Text);
+                            if ((word != "qq10000001") && (item.SubItems[1].Text == ""))
+                            {
+                                item.SubItems[1].Text = word;
+                            }
                         }
                     }
                 }

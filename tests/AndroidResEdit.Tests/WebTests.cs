@@ -1,9 +1,11 @@
+using System;
 using System.CodeDom.Compiler;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.CSharp;
@@ -56,6 +58,10 @@ namespace AndroidResEdit.Tests
                     Ui.Click(form, "Google 翻译");
                     Assert.Equal("", list.Items[0].SubItems[1].Text);
                     Assert.Equal(new[] { "google translation error" }, Ui.Said);
+                    Ui.Click(form, "开始汉化");
+                    var thread = Translating(form);
+                    Assert.True(Ui.WaitFor(() => !thread.IsAlive));
+                    Assert.Equal("", list.Items[0].SubItems[1].Text);
                 });
             }
             finally
@@ -113,6 +119,52 @@ namespace AndroidResEdit.Tests
         }
 
         string Site => Path.Combine(web.Root, "download.example", "July", "tools", "AndroidResEdit", "Program");
+
+        // Answers the next request on the site's port with a translation, once meanwhile has run.
+        static void Answer(TcpListener site, Action meanwhile)
+        {
+            Assert.True(Ui.WaitFor(site.Pending));
+            using (TcpClient request = site.AcceptTcpClient())
+            {
+                request.GetStream().Read(new byte[4096], 0, 4096);
+                meanwhile();
+                byte[] page = Encoding.UTF8.GetBytes("HTTP/1.0 200 OK\r\n\r\n<input type=hidden name=gtrans value=\"译\"><div id=sug_exp>");
+                request.GetStream().Write(page, 0, page.Length);
+            }
+        }
+
+        [Fact]
+        public void AutoTranslationKeepsWhatTheUserDidMeanwhile()
+        {
+            var site = new TcpListener(IPAddress.Loopback, 0);
+            try
+            {
+                Ui.Run(() =>
+                {
+                    var form = Ui.Open(Android.Arsc("Open file", "Save"));
+                    ListView list = Ui.List(form);
+                    web.Dispose();
+                    site = new TcpListener(IPAddress.Loopback, web.Port);
+                    site.Start();
+                    Ui.Click(form, "开始汉化");
+                    var thread = Translating(form);
+                    Answer(site, () => list.Items[0].SubItems[1].Text = "打开");
+                    Answer(site, () =>
+                    {
+                        Assert.Equal("打开", list.Items[0].SubItems[1].Text);
+                        Ui.Answer(Android.Arsc("hello", "world"));
+                        Ui.Click(form, "打开文件(&F)");
+                    });
+                    Assert.True(Ui.WaitFor(() => !thread.IsAlive));
+                    Assert.All(list.Items.Cast<ListViewItem>(), i => Assert.Equal("", i.SubItems[1].Text));
+                });
+            }
+            finally
+            {
+                site.Stop();
+                web.Start();
+            }
+        }
 
         // Offers version 1.3 on the update site with these files (NAME.asis answers for NAME), opens the main window, and gives what the updater said.
         string[] Update(params string[] files)
