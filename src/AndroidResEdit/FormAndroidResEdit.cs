@@ -191,7 +191,7 @@ namespace AndroidResEdit
                 for (int i = 0; i < hhnum; i++)
                 {
                     hhstr[i] = this.listView1.Items[i].SubItems[1].Text;
-                    enlen[i] = int.Parse(this.listView1.Items[i].SubItems[0].Text.Length.ToString());
+                    enlen[i] = int.Parse(this.listView1.Items[i].SubItems[0].Text.Replace("\\n", "\n").Length.ToString());
                     if (this.listView1.Items[i].SubItems[1].Text != "")
                     {
                         hhlen[i] = int.Parse(this.listView1.Items[i].SubItems[1].Text.Length.ToString());
@@ -222,7 +222,7 @@ namespace AndroidResEdit
                                         resNewList.Add(header[k + 1]);
                                         break;
                                     }
-                                    if ((header[k] == 0x5c) && (header[k + 2] == 110))
+                                    if ((k % 2 == 0) && (header[k] == 0x5c) && (header[k + 1] == 0) && (header[k + 2] == 110) && (header[k + 3] == 0))
                                     {
                                         resNewList.Add(10);
                                         resNewList.Add(0);

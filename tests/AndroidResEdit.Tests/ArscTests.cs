@@ -129,7 +129,7 @@ namespace AndroidResEdit.Tests
         [Fact]
         public void SaveWritesEachTranslationInPlaceOfItsString()
         {
-            string arsc = Android.Arsc("Open file", "Save", "Hello world");
+            string arsc = Android.Arsc("Open file", "Save", "Hello world", "Line one\\nLine two");
             string saved = Path.Combine(Android.NewFolder(), "saved.arsc");
             Ui.Run(() =>
             {
@@ -140,9 +140,10 @@ namespace AndroidResEdit.Tests
 
                 var form = Ui.Open(arsc);
                 ListView list = Ui.List(form);
-                list.Items[0].SubItems[1].Text = "打开文件";
+                list.Items[0].SubItems[1].Text = "打开小游戏";
                 list.Items[1].SubItems[1].Text = "保存文件保存";
                 list.Items[2].SubItems[1].Text = "你好\\n世界";
+                list.Items[3].SubItems[1].Text = "第一行\\n第二行";
                 Ui.Answer(saved, "OK");
                 Ui.Find<Button>(form, "btn保存汉化").PerformClick();
                 Assert.StartsWith("汉化完成！", Ui.Said.Last());
@@ -150,7 +151,7 @@ namespace AndroidResEdit.Tests
                 Ui.Answer(saved);
                 Ui.Click(form, "打开文件(&F)");
                 string pad = "\u200B";
-                Assert.Equal(new[] { "打开文件" + string.Concat(Enumerable.Repeat(pad, 5)), "保存文件", "你好\\n世界" + string.Concat(Enumerable.Repeat(pad, 6)) }, Rows(form).Select(r => r[0]));
+                Assert.Equal(new[] { "打开小游戏" + string.Concat(Enumerable.Repeat(pad, 4)), "保存文件", "你好\\n世界" + string.Concat(Enumerable.Repeat(pad, 6)), "第一行\\n第二行" + string.Concat(Enumerable.Repeat(pad, 10)) }, Rows(form).Select(r => r[0]));
             });
         }
 
