@@ -179,7 +179,7 @@ namespace AndroidResEdit
             }
         }
 
-        public void andriodWrite(int hhnum)
+        public bool andriodWrite(int hhnum)
         {
             try
             {
@@ -280,10 +280,12 @@ namespace AndroidResEdit
                     }
                 }
                 MessageBox.Show("汉化完成！感谢使用林海作品！\n此版本为测试版本!如有BUG请邮件我!\nlinhai@mail.example", "提示信息：", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return true;
             }
             catch (Exception lError)
             {
                 MessageBox.Show("请把下面错误发送给作者!\nlinhai@mail.example\n\n" + lError.ToString(), "提示信息：", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return false;
             }
         }
 
@@ -408,9 +410,8 @@ namespace AndroidResEdit
                     Filter = "Android 资源文件(*.Arsc)|*.Arsc",
                     FileName = OpenFileName
                 };
-                if (saveFileDialog.ShowDialog() == DialogResult.OK)
+                if ((saveFileDialog.ShowDialog() == DialogResult.OK) && this.andriodWrite(this.listView1.Items.Count))
                 {
-                    this.andriodWrite(this.listView1.Items.Count);
                     FileInfo fi = new FileInfo(saveFileDialog.FileName);
                     FileStream fs = fi.Create();
                     BinaryWriter resbr = new BinaryWriter(fs);
