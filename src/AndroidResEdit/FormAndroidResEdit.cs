@@ -161,6 +161,7 @@ namespace AndroidResEdit
                     {
                     }
                 }
+                rdstr.Close();
                 for (int i = 0; i < this.listView1.Items.Count; i++)
                 {
                     for (int k = 0; k < DdictEnWord.Count; k++)

@@ -123,6 +123,7 @@ namespace AndroidResEdit.Tests
                 Ui.Answer(dict);
                 Ui.Click(form, "导入字典(&R)");
                 Assert.Equal(new[] { "打开文件", "", "保存", "甲乙丙" }, Rows(form).Select(r => r[1]));
+                File.WriteAllLines(dict, new[] { "save|保存" }, Encoding.Unicode);  // the dictionary is edited while the program runs
             });
         }
     
