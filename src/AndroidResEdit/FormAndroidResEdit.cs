@@ -138,7 +138,7 @@ namespace AndroidResEdit
             return BoolValue;
         }
 
-        private void drzd(string DdictPath)
+        private void ImportDictionary(string DdictPath)
         {
             if (this.listView1.Items.Count != 0)
             {
@@ -399,7 +399,7 @@ namespace AndroidResEdit
             };
             if (ddict.ShowDialog() == DialogResult.OK)
             {
-                this.drzd(ddict.FileName);
+                this.ImportDictionary(ddict.FileName);
             }
         }
 
