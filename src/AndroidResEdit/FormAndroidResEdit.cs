@@ -292,30 +292,30 @@ namespace AndroidResEdit
 
         private string GoogleTranslate(string word)
         {
-            string sException;
+            string text;
             try
             {
-                sException = "http://translate.google.cn/translate_t?langpair=en|zh-CN&text=" + Uri.EscapeDataString(word) + "#";
-                WebRequest webRequest = WebRequest.Create(sException);
+                text = "http://translate.google.cn/translate_t?langpair=en|zh-CN&text=" + Uri.EscapeDataString(word) + "#";
+                WebRequest webRequest = WebRequest.Create(text);
                 WebResponse webResponse = webRequest.GetResponse();
                 StreamReader oRead = new StreamReader(webResponse.GetResponseStream(), Encoding.Default);
                 string result = oRead.ReadToEnd();
                 webResponse.Close();
-                int num = result.IndexOf("<input type=hidden name=gtrans value=\"");
-                int num2 = result.IndexOf("\"><div id=sug_exp>", num + 0x26);
-                sException = "";
-                if ((num != -1) && (num2 != -1))
+                int start = result.IndexOf("<input type=hidden name=gtrans value=\"");
+                int end = result.IndexOf("\"><div id=sug_exp>", start + 0x26);
+                text = "";
+                if ((start != -1) && (end != -1))
                 {
-                    sException = result.Substring(num + 0x26, (num2 - num) - 0x26);
-                    if (sException.IndexOf("&#") == -1)
+                    text = result.Substring(start + 0x26, (end - start) - 0x26);
+                    if (text.IndexOf("&#") == -1)
                     {
-                        return sException;
+                        return text;
                     }
-                    sException = "";
-                    return sException;
+                    text = "";
+                    return text;
                 }
-                sException = "";
-                return sException;
+                text = "";
+                return text;
             }
             catch (Exception)
             {
