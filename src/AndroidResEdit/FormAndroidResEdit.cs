@@ -192,10 +192,10 @@ namespace AndroidResEdit
                 for (int i = 0; i < hhnum; i++)
                 {
                     hhstr[i] = this.listView1.Items[i].SubItems[1].Text;
-                    enlen[i] = int.Parse(this.listView1.Items[i].SubItems[0].Text.Replace("\\n", "\n").Length.ToString());
+                    enlen[i] = this.listView1.Items[i].SubItems[0].Text.Replace("\\n", "\n").Length;
                     if (this.listView1.Items[i].SubItems[1].Text != "")
                     {
-                        hhlen[i] = int.Parse(this.listView1.Items[i].SubItems[1].Text.Length.ToString());
+                        hhlen[i] = this.listView1.Items[i].SubItems[1].Text.Length;
                     }
                     else
                     {
@@ -207,8 +207,7 @@ namespace AndroidResEdit
                 {
                     if (hhlen[i] != 0)
                     {
-                        byte[] header = new byte[hhlen[i]];
-                        header = Encoding.Unicode.GetBytes(hhstr[i]);
+                        byte[] header = Encoding.Unicode.GetBytes(hhstr[i]);
                         List<byte> resNewList = new List<byte>();
                         int headerlen = header.Length;
                         for (int k = 0; k < headerlen; k++)
@@ -488,8 +487,7 @@ namespace AndroidResEdit
         {
             if (this.listView1.Items.Count > 0)
             {
-                string transword = "";
-                transword = Interaction.InputBox("请输入数据：\n请直接输入汉化后的数据!\n感谢使用汉化狂人这个工具，我们的网址：\nhttp://blog.example/林海\n\n英文：\n" + this.listView1.Items[this.listView1.SelectedItems[0].Index].SubItems[0].Text, "提示", this.listView1.Items[this.listView1.SelectedItems[0].Index].SubItems[1].Text, -1, -1);
+                string transword = Interaction.InputBox("请输入数据：\n请直接输入汉化后的数据!\n感谢使用汉化狂人这个工具，我们的网址：\nhttp://blog.example/林海\n\n英文：\n" + this.listView1.Items[this.listView1.SelectedItems[0].Index].SubItems[0].Text, "提示", this.listView1.Items[this.listView1.SelectedItems[0].Index].SubItems[1].Text, -1, -1);
                 if (this.listView1.Items[this.listView1.SelectedItems[0].Index].SubItems[0].Text.Length < transword.Length)
                 {
                     transword = transword.Substring(0, this.listView1.Items[this.listView1.SelectedItems[0].Index].SubItems[0].Text.Length);
