@@ -779,16 +779,14 @@ namespace AndroidResEdit
             this.splitContainer4.SuspendLayout();
             base.SuspendLayout();
             this.menuStrip1.BackColor = SystemColors.Control;
-            ToolStripItem[] toolStripItemArray1 = new ToolStripItem[] { this.文件FToolStripMenuItem, this.签名ToolStripMenuItem, this.关于AToolStripMenuItem, this.关于AToolStripMenuItem1 };
-            this.menuStrip1.Items.AddRange(toolStripItemArray1);
+            this.menuStrip1.Items.AddRange(new ToolStripItem[] { this.文件FToolStripMenuItem, this.签名ToolStripMenuItem, this.关于AToolStripMenuItem, this.关于AToolStripMenuItem1 });
             this.menuStrip1.Location = new Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.RenderMode = ToolStripRenderMode.System;
             this.menuStrip1.Size = new Size(0x27b, 0x18);
             this.menuStrip1.TabIndex = 0;
             this.menuStrip1.Text = "menuStrip1";
-            ToolStripItem[] toolStripItemArray2 = new ToolStripItem[] { this.打开文件OToolStripMenuItem, this.toolStripSeparator2, this.导出字典QToolStripMenuItem, this.导入字典RToolStripMenuItem, this.toolStripSeparator3, this.保存文件SToolStripMenuItem, this.toolStripSeparator1, this.退出软件EToolStripMenuItem };
-            this.文件FToolStripMenuItem.DropDownItems.AddRange(toolStripItemArray2);
+            this.文件FToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.打开文件OToolStripMenuItem, this.toolStripSeparator2, this.导出字典QToolStripMenuItem, this.导入字典RToolStripMenuItem, this.toolStripSeparator3, this.保存文件SToolStripMenuItem, this.toolStripSeparator1, this.退出软件EToolStripMenuItem });
             this.文件FToolStripMenuItem.Name = "文件FToolStripMenuItem";
             this.文件FToolStripMenuItem.Size = new Size(0x3b, 0x14);
             this.文件FToolStripMenuItem.Text = "文件(&F)";
@@ -799,8 +797,7 @@ namespace AndroidResEdit
             this.打开文件OToolStripMenuItem.Click += new EventHandler(this.打开文件OToolStripMenuItem_Click);
             this.toolStripSeparator2.Name = "toolStripSeparator2";
             this.toolStripSeparator2.Size = new Size(0xae, 6);
-            ToolStripItem[] toolStripItemArray3 = new ToolStripItem[] { this.全部单词AToolStripMenuItem, this.大字字母开始单词DToolStripMenuItem };
-            this.导出字典QToolStripMenuItem.DropDownItems.AddRange(toolStripItemArray3);
+            this.导出字典QToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.全部单词AToolStripMenuItem, this.大字字母开始单词DToolStripMenuItem });
             this.导出字典QToolStripMenuItem.Name = "导出字典QToolStripMenuItem";
             this.导出字典QToolStripMenuItem.ShortcutKeys = Keys.Q | Keys.Control;
             this.导出字典QToolStripMenuItem.Size = new Size(0xb1, 0x16);
@@ -832,8 +829,7 @@ namespace AndroidResEdit
             this.退出软件EToolStripMenuItem.Size = new Size(0xb1, 0x16);
             this.退出软件EToolStripMenuItem.Text = "退出软件(&E)";
             this.退出软件EToolStripMenuItem.Click += new EventHandler(this.退出软件EToolStripMenuItem_Click);
-            ToolStripItem[] toolStripItemArray4 = new ToolStripItem[] { this.签名Apk文件ToolStripMenuItem };
-            this.签名ToolStripMenuItem.DropDownItems.AddRange(toolStripItemArray4);
+            this.签名ToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.签名Apk文件ToolStripMenuItem });
             this.签名ToolStripMenuItem.Name = "签名ToolStripMenuItem";
             this.签名ToolStripMenuItem.Size = new Size(0x3b, 0x14);
             this.签名ToolStripMenuItem.Text = "签名(&S)";
@@ -842,8 +838,7 @@ namespace AndroidResEdit
             this.签名Apk文件ToolStripMenuItem.Size = new Size(0xcf, 0x16);
             this.签名Apk文件ToolStripMenuItem.Text = "签名 apk 文件(&A)";
             this.签名Apk文件ToolStripMenuItem.Click += new EventHandler(this.签名Apk文件ToolStripMenuItem_Click);
-            ToolStripItem[] toolStripItemArray5 = new ToolStripItem[] { this.aPK文件简易汉化教程ToolStripMenuItem, this.androidResEdit简单使用教程ToolStripMenuItem };
-            this.关于AToolStripMenuItem.DropDownItems.AddRange(toolStripItemArray5);
+            this.关于AToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.aPK文件简易汉化教程ToolStripMenuItem, this.androidResEdit简单使用教程ToolStripMenuItem });
             this.关于AToolStripMenuItem.Name = "关于AToolStripMenuItem";
             this.关于AToolStripMenuItem.Size = new Size(0x3b, 0x14);
             this.关于AToolStripMenuItem.Text = "帮助(&H)";
@@ -860,8 +855,7 @@ namespace AndroidResEdit
             this.关于AToolStripMenuItem1.Text = "关于(&A)";
             this.关于AToolStripMenuItem1.Click += new EventHandler(this.关于AToolStripMenuItem1_Click);
             this.listView1.AllowDrop = true;
-            ColumnHeader[] values = new ColumnHeader[] { this.columnHeader1, this.columnHeader2, this.columnHeader3, this.columnHeader4 };
-            this.listView1.Columns.AddRange(values);
+            this.listView1.Columns.AddRange(new ColumnHeader[] { this.columnHeader1, this.columnHeader2, this.columnHeader3, this.columnHeader4 });
             this.listView1.ContextMenuStrip = this.contextMenuStrip1;
             this.listView1.Dock = DockStyle.Fill;
             this.listView1.Font = new Font("宋体", 10.5f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
@@ -887,8 +881,7 @@ namespace AndroidResEdit
             this.columnHeader4.Text = "字符长度";
             this.columnHeader4.Width = 0x4b;
             this.contextMenuStrip1.BackColor = SystemColors.Control;
-            ToolStripItem[] toolStripItemArray6 = new ToolStripItem[] { this.google翻译ToolStripMenuItem, this.撤销汉化ZToolStripMenuItem, this.google自动汉化ToolStripMenuItem };
-            this.contextMenuStrip1.Items.AddRange(toolStripItemArray6);
+            this.contextMenuStrip1.Items.AddRange(new ToolStripItem[] { this.google翻译ToolStripMenuItem, this.撤销汉化ZToolStripMenuItem, this.google自动汉化ToolStripMenuItem });
             this.contextMenuStrip1.Name = "contextMenuStrip1";
             this.contextMenuStrip1.RenderMode = ToolStripRenderMode.System;
             this.contextMenuStrip1.Size = new Size(0xca, 0x5c);
@@ -967,8 +960,7 @@ namespace AndroidResEdit
             this.btn保存汉化.Text = "保存文件";
             this.btn保存汉化.UseVisualStyleBackColor = true;
             this.btn保存汉化.Click += new EventHandler(this.保存文件SToolStripMenuItem_Click);
-            ToolStripItem[] toolStripItemArray7 = new ToolStripItem[] { this.开始汉化ToolStripMenuItem, this.停止ToolStripMenuItem };
-            this.google自动汉化ToolStripMenuItem.DropDownItems.AddRange(toolStripItemArray7);
+            this.google自动汉化ToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.开始汉化ToolStripMenuItem, this.停止ToolStripMenuItem });
             this.google自动汉化ToolStripMenuItem.Name = "google自动汉化ToolStripMenuItem";
             this.google自动汉化ToolStripMenuItem.ShortcutKeys = Keys.A | Keys.Control;
             this.google自动汉化ToolStripMenuItem.Size = new Size(0xc9, 0x16);
