@@ -244,29 +244,29 @@ namespace AndroidResEdit
                         {
                             resNewBytes[k] = resNewList[k];
                         }
-                        ReadRES.dataoffset.RemoveRange(offset[i], enlen[i] * 2);
+                        ReadRES.databytes.RemoveRange(offset[i], enlen[i] * 2);
                         if ((enlen[i] * 2) < resNewBytes.Length)
                         {
                             for (int k = 0; k < (enlen[i] * 2); k++)
                             {
-                                ReadRES.dataoffset.Insert(offset[i] + k, resNewBytes[k]);
+                                ReadRES.databytes.Insert(offset[i] + k, resNewBytes[k]);
                             }
                         }
                         else if ((enlen[i] * 2) > resNewBytes.Length)
                         {
                             for (int k = 0; k < resNewBytes.Length; k++)
                             {
-                                ReadRES.dataoffset.Insert(offset[i] + k, resNewBytes[k]);
+                                ReadRES.databytes.Insert(offset[i] + k, resNewBytes[k]);
                             }
                             for (int n = 0; n < ((enlen[i] * 2) - resNewBytes.Length); n++)
                             {
                                 if (((n - 1) % 2) == 0)
                                 {
-                                    ReadRES.dataoffset.Insert((offset[i] + resNewBytes.Length) + n, 0x20);
+                                    ReadRES.databytes.Insert((offset[i] + resNewBytes.Length) + n, 0x20);
                                 }
                                 else
                                 {
-                                    ReadRES.dataoffset.Insert((offset[i] + resNewBytes.Length) + n, 11);
+                                    ReadRES.databytes.Insert((offset[i] + resNewBytes.Length) + n, 11);
                                 }
                             }
                         }
@@ -274,7 +274,7 @@ namespace AndroidResEdit
                         {
                             for (int k = 0; k < resNewBytes.Length; k++)
                             {
-                                ReadRES.dataoffset.Insert(offset[i] + k, resNewBytes[k]);
+                                ReadRES.databytes.Insert(offset[i] + k, resNewBytes[k]);
                             }
                         }
                     }
@@ -415,10 +415,9 @@ namespace AndroidResEdit
                     FileInfo fi = new FileInfo(saveFileDialog.FileName);
                     FileStream fs = fi.Create();
                     BinaryWriter resbr = new BinaryWriter(fs);
-                    for (int i = 0; i < ReadRES.dataoffset.Count; i++)
+                    for (int i = 0; i < ReadRES.databytes.Count; i++)
                     {
-                        int offset = int.Parse(ReadRES.dataoffset[i].ToString());
-                        resbr.Write((byte) offset);
+                        resbr.Write((byte) int.Parse(ReadRES.databytes[i].ToString()));
                     }
                     resbr.Close();
                     fs.Close();

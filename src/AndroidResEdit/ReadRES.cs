@@ -10,7 +10,7 @@ namespace AndroidResEdit
     {
         public static List<string> enword = new List<string>();     // 从文件中读取的字符串（原文）
         public static List<int> enoffset = new List<int>();         // 存放需要替换的词条偏移
-        public static ArrayList dataoffset = new ArrayList();       // 数据区所有数据
+        public static ArrayList databytes = new ArrayList();        // 数据区所有数据
 
         public static bool IsChina(string CString)
         {
@@ -35,7 +35,7 @@ namespace AndroidResEdit
         {
             enword.Clear();
             enoffset.Clear();
-            dataoffset.Clear();
+            databytes.Clear();
 
             // 打开文件，读取数据
             FileInfo FInfo = new FileInfo(ArscPath);
@@ -44,7 +44,7 @@ namespace AndroidResEdit
             FS.Read(Arsc_Array, 0, (int)Arsc_Array.Length);
             for (int j = 0; j < FInfo.Length; j++)
             {
-                dataoffset.Add(Arsc_Array[j]);
+                databytes.Add(Arsc_Array[j]);
             }
 
             string Tmp = "";
