@@ -145,14 +145,12 @@ namespace AndroidResEdit
 
             myProcess.Start();
             myProcess.BeginErrorReadLine();
-            string strCmd = @tempstr;
-            myProcess.StandardInput.WriteLine(strCmd);
+            myProcess.StandardInput.WriteLine(tempstr);
             myProcess.StandardInput.WriteLine("exit %errorlevel%");
-            strCmd = myProcess.StandardOutput.ReadToEnd();
+            myProcess.StandardOutput.ReadToEnd();
             myProcess.WaitForExit();
             int exitCode = myProcess.ExitCode;
             myProcess.Close();
-            strCmd.Substring(strCmd.Length - 6, 6).Replace("\r", "").Replace("\n", "");
             if (exitCode == 0)
             {
                 MessageBox.Show("签名完成！", "Info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
